@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-using UnityEngine.Advertisements;
 
 /// <summary>
 /// Garage screen for the vehicle chosen earlier. All lasting state is in PlayerPrefs, under keys

@@ -33,7 +33,7 @@ public class VehicleSelection : MonoBehaviour {
 		// speed here.
 		Time.timeScale = 1.0f;
 		isLocked = false;	
-		totalEarningTxt.transform.GetComponent<TextMesh> ().text = " $" + PlayerPrefs.GetInt ("totalScore") + " ";
+		totalEarningTxt.transform.GetComponent<TextMesh> ().text = " $" + PlayerPrefs.GetInt ("TotalCoins") + " ";
 		
 		// The first vehicle is marked owned on every visit so it never shows as locked.
 		PlayerPrefs.SetInt ("Vehicle1",1);
