@@ -22,8 +22,11 @@ namespace UnityEngine
 			get
 			{
 				foreach (GameObject obj in GameObject.FindGameObjectsWithTag("MainCamera"))
-					if (obj.GetComponent<Camera>())
-						return obj.GetComponent<Camera>();
+				{
+					Camera camera = obj.GetComponent<Camera>();
+					if (camera)
+						return camera;
+				}
 				return null;
 			}
 		}
@@ -33,7 +36,7 @@ namespace UnityEngine
 			float halfWidth = orthographicSize * Screen.width / Screen.height;
 			Vector3 at = transform.position;
 			Vector3 origin = new Vector3(at.x + (position.x / Screen.width * 2f - 1f) * halfWidth, at.y + (position.y / Screen.height * 2f - 1f) * orthographicSize, at.z);
-			return new Ray(origin, Vector3.forward);
+			return new Ray(origin);
 		}
 
 		/// <summary>
@@ -47,16 +50,17 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// Always along +z, the way the cameras look.
+	/// </summary>
 	public struct Ray
 	{
-		public Ray(Vector3 origin, Vector3 direction)
+		public Ray(Vector3 origin)
 		{
 			this.origin = origin;
-			this.direction = direction;
 		}
 
 		public Vector3 origin { get; }
-		public Vector3 direction { get; }
 	}
 
 	public struct RaycastHit
