@@ -99,8 +99,11 @@ static class Program
 			speed = TrackMove.TrackSpeed;
 			warning = level.bossWarningImage.activeSelf;
 		}
+		int spawned = 0;
+		foreach (string tag in tags)
+			spawned += GameObject.FindGameObjectsWithTag(tag).Length;
 		Debug.Log("Distance " + CarController.distance.ToString("0.0") + ": " + GameObject.FindGameObjectsWithTag("Boss").Length + " boss, traffic "
-			+ (level.EnemySpawn.activeSelf ? "on" : "off") + ", " + (GameObject.FindGameObjectsWithTag("Enemy Car").Length + GameObject.FindGameObjectsWithTag("Enemy Truck").Length + GameObject.FindGameObjectsWithTag("bigBus").Length) + " cars spawned");
+			+ (level.EnemySpawn.activeSelf ? "on" : "off") + ", " + spawned + " cars spawned");
 	}
 
 	static void Main()

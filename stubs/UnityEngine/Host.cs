@@ -102,14 +102,11 @@ namespace UnityEngine
 			}
 			foreach (MonoBehaviour behaviour in fresh)
 			{
-				if (behaviour && !behaviour.started)
-				{
-					behaviour.started = true;
-					Call(behaviour, "Start", null);
-				}
+				behaviour.started = true;
+				Call(behaviour, "Start", null);
 			}
 			foreach (MonoBehaviour behaviour in Behaviours())
-				if (behaviour && behaviour.started && behaviour.gameObject.activeInHierarchy)
+				if (behaviour.started && behaviour.gameObject.activeInHierarchy)
 					Call(behaviour, "Update", null);
 
 			foreach (Coroutine coroutine in coroutines.ToArray())
@@ -130,7 +127,6 @@ namespace UnityEngine
 				foreach (GameObject obj in scene.ToArray())
 					obj.Remove();
 			}
-			coroutines.RemoveAll(c => !c.owner);
 			Input.mouseUp = false;
 			Input.keys.Clear();
 		}
