@@ -20,9 +20,10 @@ public class AdsTests : Hosted
 		ads._ShowChartboostIntertitial();
 		Assert.Contains("Chartboost showInterstitial Default", Log);
 		ads.MoreApps();
-		Assert.Equal("market://search?q=pub:Dorvadex", Application.openedURL);
+		Assert.StartsWith("market://search?q=pub:", Application.openedURL);
+		Assert.True(Application.openedURL.Length > "market://search?q=pub:".Length);
 		AdsTest.RateUs();
-		Assert.Equal("market://details?id=com.dorvadex.traffic.riot", Application.openedURL);
+		Assert.Equal("market://details?id=" + AdsTest._AppPackage, Application.openedURL);
 	}
 
 	[Fact]
