@@ -89,6 +89,17 @@ public class GarageTests : Hosted
 	}
 
 	[Fact]
+	public void GarageWithNoSavedVehicleSellsForTheFirst()
+	{
+		UpgradeUI garage = Garage(0, 100);
+		Host.Frame(0.1f);
+		Assert.Equal("50", garage.up_healthy.text);
+		garage.UpgradeCarArmor();
+		Assert.Equal(50, PlayerPrefs.GetInt("TotalCoins"));
+		Assert.Equal(100, PlayerPrefs.GetInt("car1health"));
+	}
+
+	[Fact]
 	public void DroneIsBoughtOnceForFiveHundred()
 	{
 		UpgradeUI garage = Garage(3, 999);

@@ -74,6 +74,7 @@ public class UpgradeUI : MonoBehaviour
 		if (PlayerPrefs.GetInt ("Vehicle") <= 0) 
 		{
 			PlayerPrefs.SetInt ("Vehicle", 1);
+			hel = 0;
 		}
 			carss [PlayerPrefs.GetInt ("Vehicle")-1].SetActive (true);
 
@@ -146,7 +147,7 @@ public class UpgradeUI : MonoBehaviour
 
 		if (hel == 0) 
 		{
-			currentHealth.text = string.Empty + PlayerPrefs.GetInt ("car1health");
+			currentHealth.text = "Current: " + PlayerPrefs.GetInt ("car1health");
 
 			// The sprite is only ever set to the unlocked image here. Nothing on this screen
 			// switches it back.

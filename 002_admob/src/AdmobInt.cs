@@ -30,6 +30,7 @@ public class AdmobInt : MonoBehaviour {
 					isIntert=true;
 					// Destroying the object ends polling after one ad is shown, so each
 					// instantiated prefab shows at most one interstitial.
+					ad.interstitialEventHandler -= onInterstitialEvent;
 					Destroy(this.gameObject);
 				}else{
 					ad.loadInterstitial();
