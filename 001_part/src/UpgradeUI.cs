@@ -23,7 +23,7 @@ public class UpgradeUI : MonoBehaviour
 	/// Zero-based vehicle index that picks the key suffix: 0 selects keys ending in 1, and 4
 	/// selects keys ending in 5. Any other value matches no branch, so nothing is priced or bought.
 	/// </summary>
-	int hel;
+	int vehicleIndex;
 	int hpUpgrade = 0;
 	public Slider HP_slider;
 	public Text up_hp;
@@ -64,7 +64,7 @@ public class UpgradeUI : MonoBehaviour
 	{
 		loadingScreen.SetActive (false);
 
-		hel = PlayerPrefs.GetInt ("Vehicle")-1;
+		vehicleIndex = PlayerPrefs.GetInt ("Vehicle")-1;
 
 		ErrorText.text = string.Empty;
 		totalCoins.text = string.Empty;
@@ -74,7 +74,7 @@ public class UpgradeUI : MonoBehaviour
 		if (PlayerPrefs.GetInt ("Vehicle") <= 0) 
 		{
 			PlayerPrefs.SetInt ("Vehicle", 1);
-			hel = 0;
+			vehicleIndex = 0;
 		}
 			carss [PlayerPrefs.GetInt ("Vehicle")-1].SetActive (true);
 
@@ -85,7 +85,7 @@ public class UpgradeUI : MonoBehaviour
 
 		// Restores each bar from its saved step value. After purchases made here, every stored
 		// value is 0, 20, 40, 60, 80 or 100.
-		if (hel == 0) 
+		if (vehicleIndex == 0) 
 		{
 			health_slider.value = PlayerPrefs.GetInt ("HealthSlider1Value");
 			HP_slider.value = PlayerPrefs.GetInt ("HPslider1Value");
@@ -93,7 +93,7 @@ public class UpgradeUI : MonoBehaviour
 			DShot_slider.value = PlayerPrefs.GetInt ("DShot_slider1Value");
 			shield_slider.value = PlayerPrefs.GetInt ("Shield_slider1Value");
 		}
-		else if (hel == 1) 
+		else if (vehicleIndex == 1) 
 		{
 			health_slider.value = PlayerPrefs.GetInt ("HealthSlider2Value");
 			HP_slider.value = PlayerPrefs.GetInt ("HPslider2Value");
@@ -101,7 +101,7 @@ public class UpgradeUI : MonoBehaviour
 			DShot_slider.value = PlayerPrefs.GetInt ("DShot_slider2Value");
 			shield_slider.value = PlayerPrefs.GetInt ("Shield_slider2Value");
 		}
-		else if (hel == 2) 
+		else if (vehicleIndex == 2) 
 		{
 			health_slider.value = PlayerPrefs.GetInt ("HealthSlider3Value");
 			HP_slider.value = PlayerPrefs.GetInt ("HPslider3Value");
@@ -109,7 +109,7 @@ public class UpgradeUI : MonoBehaviour
 			DShot_slider.value = PlayerPrefs.GetInt ("DShot_slider3Value");
 			shield_slider.value = PlayerPrefs.GetInt ("Shield_slider3Value");
 		}
-		else if (hel == 3) 
+		else if (vehicleIndex == 3) 
 		{
 			health_slider.value = PlayerPrefs.GetInt ("HealthSlider4Value");
 			HP_slider.value = PlayerPrefs.GetInt ("HPslider4Value");
@@ -117,7 +117,7 @@ public class UpgradeUI : MonoBehaviour
 			DShot_slider.value = PlayerPrefs.GetInt ("DShot_slider4Value");
 			shield_slider.value = PlayerPrefs.GetInt ("Shield_slider4Value");
 		}
-		else if (hel == 4) 
+		else if (vehicleIndex == 4) 
 		{
 			health_slider.value = PlayerPrefs.GetInt ("HealthSlider5Value");
 			HP_slider.value = PlayerPrefs.GetInt ("HPslider5Value");
@@ -145,7 +145,7 @@ public class UpgradeUI : MonoBehaviour
 
 
 
-		if (hel == 0) 
+		if (vehicleIndex == 0) 
 		{
 			currentHealth.text = "Current: " + PlayerPrefs.GetInt ("car1health");
 
@@ -195,7 +195,7 @@ public class UpgradeUI : MonoBehaviour
 
 
 		} 
-		else if (hel == 1) 
+		else if (vehicleIndex == 1) 
 		{
 			currentHealth.text = "Current: " + PlayerPrefs.GetInt ("car2health");
 
@@ -238,7 +238,7 @@ public class UpgradeUI : MonoBehaviour
 
 
 		} 
-		else if (hel == 2) 
+		else if (vehicleIndex == 2) 
 		{
 			currentHealth.text = "Current: " + PlayerPrefs.GetInt ("car3health");
 
@@ -279,7 +279,7 @@ public class UpgradeUI : MonoBehaviour
 			}
 			shield_Upgrade = PlayerPrefs.GetInt ("ShieldupgradeCost3");
 		}
-		else if (hel == 3) 
+		else if (vehicleIndex == 3) 
 		{
 			currentHealth.text = "Current: " + PlayerPrefs.GetInt ("car4health");
 
@@ -320,7 +320,7 @@ public class UpgradeUI : MonoBehaviour
 			}
 			shield_Upgrade = PlayerPrefs.GetInt ("ShieldupgradeCost4");
 		}
-		else if (hel == 4) 
+		else if (vehicleIndex == 4) 
 		{
 			currentHealth.text = "Current: " + PlayerPrefs.GetInt ("car5health");
 
@@ -383,7 +383,7 @@ public class UpgradeUI : MonoBehaviour
 	public void UpgradeCarArmor()
 	{
 		//100
-		if (hel == 0) 
+		if (vehicleIndex == 0) 
 		{
 			
 			// Both tests must pass. Coins are compared with the cached price, so the balance
@@ -415,7 +415,7 @@ public class UpgradeUI : MonoBehaviour
 			}
 
 		}
-		else if (hel == 1) 
+		else if (vehicleIndex == 1) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= Health_Upgrade && PlayerPrefs.GetInt ("HealthSlider2Value") < 100)  
 			{
@@ -435,7 +435,7 @@ public class UpgradeUI : MonoBehaviour
 				insufficientFunds ();
 			}
 		}
-		else if (hel == 2) 
+		else if (vehicleIndex == 2) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= Health_Upgrade && PlayerPrefs.GetInt ("HealthSlider3Value") < 100)  
 			{
@@ -456,7 +456,7 @@ public class UpgradeUI : MonoBehaviour
 			}
 
 		}
-		else if (hel == 3) 
+		else if (vehicleIndex == 3) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= Health_Upgrade && PlayerPrefs.GetInt ("HealthSlider4Value") < 100)  
 			{
@@ -477,7 +477,7 @@ public class UpgradeUI : MonoBehaviour
 			}
 
 		}
-		else if (hel == 4) 
+		else if (vehicleIndex == 4) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= Health_Upgrade && PlayerPrefs.GetInt ("HealthSlider5Value") < 100)  
 			{
@@ -506,7 +506,7 @@ public class UpgradeUI : MonoBehaviour
 	/// </summary>
 	public void unlockDrone()
 	{
-		if (hel == 0) 
+		if (vehicleIndex == 0) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >=  dronePrice && PlayerPrefs.GetInt("car1Drone") != 1) 
 			{
@@ -535,7 +535,7 @@ public class UpgradeUI : MonoBehaviour
 				insufficientFunds ();
 			}	
 		}
-		else if (hel == 1) 
+		else if (vehicleIndex == 1) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >=  dronePrice && PlayerPrefs.GetInt("car2Drone") != 1) 
 			{
@@ -562,7 +562,7 @@ public class UpgradeUI : MonoBehaviour
 				insufficientFunds ();
 			}	
 		}
-		else if (hel == 2) 
+		else if (vehicleIndex == 2) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >=  dronePrice && PlayerPrefs.GetInt("car3Drone") != 1) 
 			{
@@ -589,7 +589,7 @@ public class UpgradeUI : MonoBehaviour
 				insufficientFunds ();
 			}	
 		}
-		else if (hel == 3) 
+		else if (vehicleIndex == 3) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >=  dronePrice && PlayerPrefs.GetInt("car4Drone") != 1) 
 			{
@@ -616,7 +616,7 @@ public class UpgradeUI : MonoBehaviour
 				insufficientFunds ();
 			}	
 		}
-		else if (hel == 4) 
+		else if (vehicleIndex == 4) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >=  dronePrice && PlayerPrefs.GetInt("car5Drone") != 1) 
 			{
@@ -654,7 +654,7 @@ public class UpgradeUI : MonoBehaviour
 	public void increase_HPEffect()
 	{
 		//100
-		if (hel == 0) 
+		if (vehicleIndex == 0) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= hpUpgrade && PlayerPrefs.GetInt ("HPslider1Value") < 100) 
 			{
@@ -677,7 +677,7 @@ public class UpgradeUI : MonoBehaviour
 			}
 
 		}
-		else if (hel == 1) 
+		else if (vehicleIndex == 1) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= hpUpgrade && PlayerPrefs.GetInt ("HPslider2Value") < 100) 
 			{
@@ -697,7 +697,7 @@ public class UpgradeUI : MonoBehaviour
 				insufficientFunds ();
 			}
 		}
-		else if (hel == 2) 
+		else if (vehicleIndex == 2) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= hpUpgrade && PlayerPrefs.GetInt ("HPslider3Value") < 100) 
 			{
@@ -718,7 +718,7 @@ public class UpgradeUI : MonoBehaviour
 			}
 
 		}
-		else if (hel == 3) 
+		else if (vehicleIndex == 3) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= hpUpgrade && PlayerPrefs.GetInt ("HPslider4Value") < 100) 
 			{
@@ -739,7 +739,7 @@ public class UpgradeUI : MonoBehaviour
 			}
 
 		}
-		else if (hel == 4) 
+		else if (vehicleIndex == 4) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= hpUpgrade && PlayerPrefs.GetInt ("HPslider5Value") < 100) 
 			{
@@ -771,7 +771,7 @@ public class UpgradeUI : MonoBehaviour
 	public void increase_MagEffect()
 	{
 		//100
-		if (hel == 0) 
+		if (vehicleIndex == 0) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= Mag_Upgrade && PlayerPrefs.GetInt ("MAG_slider1Value") < 100) 
 			{
@@ -793,7 +793,7 @@ public class UpgradeUI : MonoBehaviour
 			}
 
 		}
-		else if (hel == 1) 
+		else if (vehicleIndex == 1) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= Mag_Upgrade && PlayerPrefs.GetInt ("MAG_slider2Value") < 100) 
 			{
@@ -813,7 +813,7 @@ public class UpgradeUI : MonoBehaviour
 				insufficientFunds ();
 			}
 		}
-		else if (hel == 2) 
+		else if (vehicleIndex == 2) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= Mag_Upgrade && PlayerPrefs.GetInt ("MAG_slider3Value") < 100) 
 			{
@@ -834,7 +834,7 @@ public class UpgradeUI : MonoBehaviour
 			}
 
 		}
-		else if (hel == 3) 
+		else if (vehicleIndex == 3) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= Mag_Upgrade && PlayerPrefs.GetInt ("MAG_slider4Value") < 100) 
 			{
@@ -855,7 +855,7 @@ public class UpgradeUI : MonoBehaviour
 			}
 
 		}
-		else if (hel == 4) 
+		else if (vehicleIndex == 4) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= Mag_Upgrade && PlayerPrefs.GetInt ("MAG_slider5Value") < 100) 
 			{
@@ -888,7 +888,7 @@ public class UpgradeUI : MonoBehaviour
 	public void increase_DshotEffect()
 	{
 		//100
-		if (hel == 0) 
+		if (vehicleIndex == 0) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= DShot_Upgrade && PlayerPrefs.GetInt ("DShot_slider1Value") < 100) 
 			{
@@ -909,7 +909,7 @@ public class UpgradeUI : MonoBehaviour
 			}
 
 		}
-		else if (hel == 1) 
+		else if (vehicleIndex == 1) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= DShot_Upgrade && PlayerPrefs.GetInt ("DShot_slider2Value") < 100) 
 			{
@@ -929,7 +929,7 @@ public class UpgradeUI : MonoBehaviour
 				insufficientFunds ();
 			}
 		}
-		else if (hel == 2) 
+		else if (vehicleIndex == 2) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= DShot_Upgrade && PlayerPrefs.GetInt ("DShot_slider3Value") < 100) 
 			{
@@ -949,7 +949,7 @@ public class UpgradeUI : MonoBehaviour
 				insufficientFunds ();
 			}	
 		}
-		else if (hel == 3) 
+		else if (vehicleIndex == 3) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= DShot_Upgrade && PlayerPrefs.GetInt ("DShot_slider4Value") < 100) 
 			{
@@ -970,7 +970,7 @@ public class UpgradeUI : MonoBehaviour
 			}
 
 		}
-		else if (hel == 4) 
+		else if (vehicleIndex == 4) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= DShot_Upgrade && PlayerPrefs.GetInt ("DShot_slider5Value") < 100) 
 			{
@@ -1002,7 +1002,7 @@ public class UpgradeUI : MonoBehaviour
 	public void increase_ShieldEffect()
 	{
 		//100
-		if (hel == 0) 
+		if (vehicleIndex == 0) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= shield_Upgrade && PlayerPrefs.GetInt ("Shield_slider1Value") < 100) 
 			{
@@ -1022,7 +1022,7 @@ public class UpgradeUI : MonoBehaviour
 				insufficientFunds ();
 			}
 		}
-		else if (hel == 1) 
+		else if (vehicleIndex == 1) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= shield_Upgrade && PlayerPrefs.GetInt ("Shield_slider2Value") < 100) 
 			{
@@ -1043,7 +1043,7 @@ public class UpgradeUI : MonoBehaviour
 			}
 
 		}
-		else if (hel == 2) 
+		else if (vehicleIndex == 2) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= shield_Upgrade && PlayerPrefs.GetInt ("Shield_slider3Value") < 100) 
 			{
@@ -1063,7 +1063,7 @@ public class UpgradeUI : MonoBehaviour
 				insufficientFunds ();
 			}
 		}
-		else if (hel == 3) 
+		else if (vehicleIndex == 3) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= shield_Upgrade && PlayerPrefs.GetInt ("Shield_slider4Value") < 100) 
 			{
@@ -1083,7 +1083,7 @@ public class UpgradeUI : MonoBehaviour
 				insufficientFunds ();
 			}	
 		}
-		else if (hel == 4) 
+		else if (vehicleIndex == 4) 
 		{
 			if (PlayerPrefs.GetInt ("TotalCoins") >= shield_Upgrade && PlayerPrefs.GetInt ("Shield_slider5Value") < 100) 
 			{
