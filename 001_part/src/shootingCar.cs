@@ -75,7 +75,7 @@ public class shootingCar : MonoBehaviour {
                 health = health - takeDamage;
                 // Bar fraction of the starting health, e.g. 100 max with takeDamage 30 gives 0.7
                 // after one hit.
-                float v = (float)health / (float)maxHealth;
+                float v = (float)health / maxHealth;
                 healthBar.transform.localScale = new Vector2(v, healthBar.transform.localScale.y);
 				Destroy (other.gameObject);
             }
@@ -110,8 +110,8 @@ public class shootingCar : MonoBehaviour {
         }    
     }
 
-    void knockBack(Vector3 PlayerCarPosition){
-        Vector3 direction = transform.position - PlayerCarPosition;
+    void knockBack(Vector3 otherPosition){
+        Vector3 direction = transform.position - otherPosition;
         float dirMagnitude = direction.magnitude;
         Vector3 dirNormalized = direction / dirMagnitude;
 
