@@ -5,7 +5,7 @@ public class AdmobInt : MonoBehaviour {
 	
 	Admob ad;
 	
-	string adMobInterstitialAd = "ok";
+	string interstitialStatus = "ok";
 	public bool isIntert;
 	
 
@@ -26,7 +26,7 @@ public class AdmobInt : MonoBehaviour {
 			if(!isIntert){
 				if(ad.isInterstitialReady()){
 					ad.showInterstitial();
-					adMobInterstitialAd="showing";
+					interstitialStatus="showing";
 					isIntert=true;
 					// Destroying the object ends polling after one ad is shown, so each
 					// instantiated prefab shows at most one interstitial.
@@ -35,7 +35,7 @@ public class AdmobInt : MonoBehaviour {
 				}else{
 					ad.loadInterstitial();
 					counter+=Time.deltaTime;
-					adMobInterstitialAd = "not ready yet = "+counter;
+					interstitialStatus = "not ready yet = "+counter;
 				}
 			}
 		}	
