@@ -98,7 +98,7 @@ public class VehicleSelection1 : MonoBehaviour {
 				showText.gameObject.SetActive(true);
 				// Stores the one-based vehicle number, so index 0 is saved as 1.
 				PlayerPrefs.SetInt("Vehicle",(selectedVehicle+1));
-				(showText.transform.GetComponent<TextMesh>()).text = "Vehical Selected";
+				showText.transform.GetComponent<TextMesh>().text = "Vehical Selected";
 				StartCoroutine(disabletext());
 			}
 		}
@@ -145,7 +145,7 @@ public class VehicleSelection1 : MonoBehaviour {
 
 		if (mhit.collider.gameObject == unlockDialogYesButton.gameObject) {
 			unlockFunction ();
-			(totalEarningTxt.transform.GetComponent<TextMesh>()).text = " " + PlayerPrefs.GetInt ("TotalCoins") + " $";
+			totalEarningTxt.transform.GetComponent<TextMesh>().text = " " + PlayerPrefs.GetInt ("TotalCoins") + " $";
 			iTween.MoveTo (unlockDialog, iTween.Hash ("y", -8f, "easeType", iTween.EaseType.easeInBack, "loopType", iTween.LoopType.none, "time", 1f));
 		}
 
